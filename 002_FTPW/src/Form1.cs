@@ -1605,7 +1605,7 @@ namespace FTPW
 				cfgMgr.SetConfigValue(Xpaths.IsUseAutoDial, chckAutoDial.Checked.ToString());
 			}
 
-			cfgMgr.Save("C:\\currentConfig.xml");			
+			cfgMgr.Save(ApplicationDir + "\\currentConfig.xml");			
 			return true;
 		}
 
@@ -2429,6 +2429,13 @@ namespace FTPW
 		{
 			if(onDis != null)
 				onDis();
+		}
+		[STAThread]
+		static void Main()
+		{
+			Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
+			AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
+			Application.Run(new MainForm());
 		}
 		private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
 		{

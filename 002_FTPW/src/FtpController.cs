@@ -253,6 +253,7 @@ namespace FTPW
         public FtpController()
         {
             _tbFTP = new TBSDKLib.tbFTPClass();
+            setInitialValues();
 
         }
         /// <summary>
