@@ -134,6 +134,8 @@ namespace TBSDKLib
                 {
                     throw new FtpCommandException(reply);
                 }
+                // FluentFTP keeps the folder that it last set, so it must read it anew.
+                _client.Status.LastWorkingDir = null;
                 _remoteDir = _client.GetWorkingDirectory();
             }, delegate(int error) { if (OnCommandDone != null) OnCommandDone(enumCommand.COMMAND_CDUP, error); });
         }
@@ -192,7 +194,7 @@ namespace TBSDKLib
                 {
                     int error = Attempt(work);
                     Raise(context, delegate { done(error); });
-                });
+                }, TaskScheduler.Default);
             }
             return 0;
         }

@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace FTPW.Tests
+{
+    [Collection("ftp")]
+    public class WindowTests : IDisposable
+    {
+        private readonly FtpServer _server;
+        private readonly string _startDir = Environment.CurrentDirectory;
+
+        public WindowTests(FtpServer server)
+        {
+            _server = server;
+            // Form1 keeps Config.xml and currentConfig.xml in the working folder.
+            Environment.CurrentDirectory = server.NewFolder();
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = _startDir;
+        }
+
+        internal static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        internal static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "the window did not get there in time");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Starts the main window and saves a configuration for the test server, downloading into
+        /// local, in its Configuration Window.
+        /// </summary>
+        internal static Form1 StartWithSavedConfiguration(MainForm main, FtpServer server, string local)
+        {
+            main.Show();
+            Pump(() => main.MdiChildren.Length == 1);
+            Form1 config = (Form1)main.MdiChildren[0];
+            Find<TextBox>(config, "txtServerHostname").Text = "127.0.0.1";
+            Find<TextBox>(config, "txtServerPort").Text = server.Port.ToString();
+            Find<CheckBox>(config, "chkAnonymous").Checked = false;
+            Find<TextBox>(config, "txtServerUserID").Text = "tester";
+            Find<TextBox>(config, "txtServerPassword").Text = "secret";
+            Find<TextBox>(config, "txtLocalDir").Text = local;
+            ComboBox list = Find<ComboBox>(config, "cmbConfigList");
+            list.Text = "local server";
+            Find<Button>(config, "btnSaveConfig").PerformClick();
+
+            Find<TextBox>(config, "txtServerHostname").Text = string.Empty;
+            list.SelectedIndex = -1;
+            list.SelectedIndex = 0;
+            Assert.Equal("127.0.0.1", Find<TextBox>(config, "txtServerHostname").Text);
+            return config;
+        }
+
+        internal static mdiChildWindow Connect(MainForm main, Form1 config)
+        {
+            Find<Button>(config, "btnConnect").PerformClick();
+            Pump(() => Array.Exists(main.MdiChildren, f => f is mdiChildWindow && Find<ListView>(f, "lvFiles").Items.Count == 2));
+            return (mdiChildWindow)Array.Find(main.MdiChildren, f => f is mdiChildWindow);
+        }
+
+        internal static void Select(mdiChildWindow session, string name)
+        {
+            foreach (ListViewItem item in Find<ListView>(session, "lvFiles").Items)
+            {
+                item.Selected = item.Text == name;
+            }
+        }
+
+        [Fact]
+        public void SavedConfigurationConnectsListsAndDownloads()
+        {
+            string local = _server.NewFolder();
+            using (MainForm main = new MainForm())
+            {
+                Form1 config = StartWithSavedConfiguration(main, _server, local);
+                mdiChildWindow session = Connect(main, config);
+                Assert.False(config.Visible);
+                ListView files = Find<ListView>(session, "lvFiles");
+                Assert.Equal(new[] { "hello.txt", "sub" }, new[] { files.Items[0].Text, files.Items[1].Text });
+
+                Select(session, "hello.txt");
+                Find<Button>(session, "btnDownload").PerformClick();
+                string copy = Path.Combine(local, "hello.txt");
+                Pump(() => File.Exists(copy));
+                Assert.Equal("hello from the server\n", File.ReadAllText(copy));
+
+                Find<Button>(session, "btnDisconnect").PerformClick();
+                Pump(() => config.Visible);
+                main.Close();
+            }
+        }
+    }
+}
