@@ -93,6 +93,9 @@ namespace FTPW.Tests
         [Fact]
         public void NonBlockingSessionRunsThroughTheComponentsEvents()
         {
+            // xunit's context runs posted callbacks on several threads at once; without one the
+            // component raises its events in order on its worker.
+            SynchronizationContext.SetSynchronizationContext(null);
             Events events = new Events();
             FtpController controller = Load(false, "secret", events);
 

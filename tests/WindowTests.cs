@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 namespace FTPW.Tests
@@ -103,6 +104,35 @@ namespace FTPW.Tests
                 Pump(() => config.Visible);
                 main.Close();
             }
+        }
+
+        [Fact]
+        public void RecordingSavesTheSessionsConfigurationAndActions()
+        {
+            string local = _server.NewFolder();
+            string file = Path.Combine(local, "recorded.xml");
+            using (MainForm main = new MainForm())
+            {
+                mdiChildWindow session = Connect(main, StartWithSavedConfiguration(main, _server, local));
+                main.StartRecording(file);
+                Select(session, "hello.txt");
+                Find<Button>(session, "btnDownload").PerformClick();
+                Find<Button>(session, "btnDisconnect").PerformClick();
+                Assert.True(main.StopRecording());
+                main.Close();
+            }
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            Assert.Equal("recorded", doc.SelectSingleNode("/TestCase/@name").Value);
+            Assert.Equal("127.0.0.1", doc.SelectSingleNode("/TestCase/Configurations/Property[@name='Hostname']/@value").Value);
+            Assert.Equal("Int32", doc.SelectSingleNode("/TestCase/Configurations/Property[@name='Port']/@type").Value);
+            XmlNodeList actions = doc.SelectNodes("/TestCase/Actions/Method");
+            Assert.Equal(2, actions.Count);
+            Assert.Equal("GetFile", actions[0].Attributes["name"].Value);
+            XmlNodeList parameters = actions[0].SelectNodes("Parameter/@value");
+            Assert.Equal(new[] { "hello.txt", local, "hello.txt", "0" }, new[] { parameters[0].Value, parameters[1].Value, parameters[2].Value, parameters[3].Value });
+            Assert.Equal("Disconnect", actions[1].Attributes["name"].Value);
         }
     }
 }

@@ -12,9 +12,13 @@ namespace FTPW
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem menuRecording;
 		private System.Windows.Forms.MenuItem mitemStartRecording;
+		private System.Windows.Forms.MenuItem mitemStopRecording;
 		private System.Windows.Forms.MenuItem menuHelp;
 		private System.Windows.Forms.MenuItem mitemAbout;
+		private System.Windows.Forms.SaveFileDialog saveFileDialog1;
 		private Form1 frmConfig;
+		private XmlTestCaseLogger logger;
+		private string recordFile;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -54,8 +58,10 @@ namespace FTPW
 			this.mainMenu1 = new System.Windows.Forms.MainMenu(this.components);
 			this.menuRecording = new System.Windows.Forms.MenuItem();
 			this.mitemStartRecording = new System.Windows.Forms.MenuItem();
+			this.mitemStopRecording = new System.Windows.Forms.MenuItem();
 			this.menuHelp = new System.Windows.Forms.MenuItem();
 			this.mitemAbout = new System.Windows.Forms.MenuItem();
+			this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
 			// 
 			// mainMenu1
 			// 
@@ -67,7 +73,8 @@ namespace FTPW
 			// 
 			this.menuRecording.Index = 0;
 			this.menuRecording.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																						  this.mitemStartRecording});
+																						  this.mitemStartRecording,
+																						  this.mitemStopRecording});
 			this.menuRecording.Text = "&Recording";
 			// 
 			// mitemStartRecording
@@ -75,6 +82,14 @@ namespace FTPW
 			this.mitemStartRecording.Enabled = false;
 			this.mitemStartRecording.Index = 0;
 			this.mitemStartRecording.Text = "&Start recording...";
+			this.mitemStartRecording.Click += new System.EventHandler(this.mitemStartRecording_Click);
+			// 
+			// mitemStopRecording
+			// 
+			this.mitemStopRecording.Enabled = false;
+			this.mitemStopRecording.Index = 1;
+			this.mitemStopRecording.Text = "S&top recording";
+			this.mitemStopRecording.Click += new System.EventHandler(this.mitemStopRecording_Click);
 			// 
 			// menuHelp
 			// 
@@ -88,6 +103,11 @@ namespace FTPW
 			this.mitemAbout.Index = 0;
 			this.mitemAbout.Text = "&About";
 			this.mitemAbout.Click += new System.EventHandler(this.mitemAbout_Click);
+			// 
+			// saveFileDialog1
+			// 
+			this.saveFileDialog1.DefaultExt = "xml";
+			this.saveFileDialog1.Filter = "Xml Files|*.xml";
 			// 
 			// MainForm
 			// 
@@ -103,11 +123,62 @@ namespace FTPW
 		#endregion
 
 		/// <summary>
-		/// Enables the command that starts a recording while a session window is open.
+		/// Enables the command that starts a recording while a session window is open. A
+		/// recording that runs keeps its Stop command.
 		/// </summary>
 		public void EnableRecording(bool enabled)
 		{
-			mitemStartRecording.Enabled = enabled;
+			mitemStartRecording.Enabled = enabled && logger == null;
+		}
+
+		private mdiChildWindow activeSession()
+		{
+			foreach(Form child in MdiChildren)
+			{
+				if(child is mdiChildWindow && child.Visible)
+					return child as mdiChildWindow;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Starts recording the session window's configuration and actions into a test case
+		/// named after file.
+		/// </summary>
+		public void StartRecording(string file)
+		{
+			recordFile = file;
+			logger = new XmlTestCaseLogger(System.IO.Path.GetFileNameWithoutExtension(file));
+			activeSession().StartRecording(logger);
+			mitemStartRecording.Enabled = false;
+			mitemStopRecording.Enabled = true;
+		}
+
+		/// <summary>
+		/// Ends the recording and saves it; false when the file could not be written.
+		/// </summary>
+		public bool StopRecording()
+		{
+			mdiChildWindow session = activeSession();
+			if(session != null)
+				session.StopRecording();
+			bool saved = logger.Save(recordFile);
+			logger = null;
+			mitemStopRecording.Enabled = false;
+			EnableRecording(session != null);
+			return saved;
+		}
+
+		private void mitemStartRecording_Click(object sender, System.EventArgs e)
+		{
+			if(saveFileDialog1.ShowDialog() == DialogResult.OK)
+				StartRecording(saveFileDialog1.FileName);
+		}
+
+		private void mitemStopRecording_Click(object sender, System.EventArgs e)
+		{
+			if(!StopRecording())
+				MessageBox.Show("The test case could not be saved to " + recordFile);
 		}
 
 		private void MainForm_Load(object sender, System.EventArgs e)

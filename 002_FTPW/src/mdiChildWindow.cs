@@ -1,6 +1,7 @@
 namespace FTPW
 {
 	using System;
+	using System.Collections;
 	using System.Windows.Forms;
 
 	/// <summary>
@@ -19,6 +20,7 @@ namespace FTPW
 		private System.Windows.Forms.Button btnDisconnect;
 		private System.Windows.Forms.TextBox txtLog;
 		private FtpController controller;
+		private XmlTestCaseLogger logger;
 		public Form1 frm;
 		public event OnDisconnect onDisconnect;
 		/// <summary>
@@ -172,6 +174,39 @@ namespace FTPW
 			txtLog.AppendText("[" + DateTime.Now.ToLongTimeString() + "] " + logmesg + "\r\n");
 		}
 
+		/// <summary>
+		/// Logs each setting of the component that the session applied, then each FTP action
+		/// that the user takes, until StopRecording.
+		/// </summary>
+		public void StartRecording(XmlTestCaseLogger testCaseLogger)
+		{
+			logger = testCaseLogger;
+			foreach(System.Reflection.PropertyInfo property in controller.FTPObject.GetType().GetProperties())
+			{
+				object val = property.GetValue(controller.FTPObject, null);
+				if(property.CanWrite && val != null)
+					logger.LogConfigProperty(property.Name, val.ToString(), property.PropertyType.Name);
+			}
+		}
+
+		public void StopRecording()
+		{
+			logger = null;
+		}
+
+		//
+		// Logs a call of the component's method with its arguments, given as type and value pairs
+		//
+		private void logMethod(string name, params string[] typesAndValues)
+		{
+			if(logger == null)
+				return;
+			ArrayList arguments = new ArrayList();
+			for(int i = 0; i < typesAndValues.Length; i += 2)
+				arguments.Add(new MethodArgument(typesAndValues[i], typesAndValues[i + 1]));
+			logger.LogMethod(name, "Int32", arguments);
+		}
+
 		private void mdiChildWindow_Load(object sender, System.EventArgs e)
 		{
 			txtLog.Visible = frm.chkLogEventOnLogString.Checked;
@@ -233,12 +268,14 @@ namespace FTPW
 		{
 			if(lvFiles.SelectedItems.Count == 1 && lvFiles.SelectedItems[0].SubItems[2].Text == "Folder")
 			{
+				logMethod("ChangeDir", "String", lvFiles.SelectedItems[0].Text);
 				controller.ChangeDir(lvFiles.SelectedItems[0].Text);
 			}
 		}
 
 		private void btnUp_Click(object sender, System.EventArgs e)
 		{
+			logMethod("Cdup");
 			controller.CdUp();
 		}
 
@@ -247,6 +284,7 @@ namespace FTPW
 			if(lvFiles.SelectedItems.Count == 1 && lvFiles.SelectedItems[0].SubItems[2].Text == "File")
 			{
 				string name = lvFiles.SelectedItems[0].Text;
+				logMethod("GetFile", "String", name, "String", controller.CurrentLocalDir, "String", name, "Int32", "0");
 				controller.GetFile(name, controller.CurrentLocalDir, name);
 			}
 		}
@@ -258,6 +296,7 @@ namespace FTPW
 
 		private void mdiChildWindow_Closed(object sender, System.EventArgs e)
 		{
+			logMethod("Disconnect");
 			controller.Disconnect();
 			if(onDisconnect != null)
 				onDisconnect();
