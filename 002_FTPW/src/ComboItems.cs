@@ -23,5 +23,13 @@ namespace FTPW
 		{
 			get { return _value; }
 		}
+
+		/// <summary>
+		/// The text a list shows before its DisplayMember is set.
+		/// </summary>
+		public override string ToString()
+		{
+			return _display;
+		}
 	}
 }

@@ -76,6 +76,7 @@ namespace FTPW
 																						  this.mitemStartRecording,
 																						  this.mitemStopRecording});
 			this.menuRecording.Text = "&Recording";
+			this.menuRecording.Popup += new System.EventHandler(this.menuRecording_Popup);
 			// 
 			// mitemStartRecording
 			// 
@@ -167,6 +168,17 @@ namespace FTPW
 			mitemStopRecording.Enabled = false;
 			EnableRecording(session != null);
 			return saved;
+		}
+
+		//
+		// The window may show a copy of this menu, merged with an MDI child's menu once and kept
+		// as it was then, so the commands' state is handed to the menu that opens.
+		//
+		private void menuRecording_Popup(object sender, System.EventArgs e)
+		{
+			MenuItem menu = sender as MenuItem;
+			menu.MenuItems[0].Enabled = mitemStartRecording.Enabled;
+			menu.MenuItems[1].Enabled = mitemStopRecording.Enabled;
 		}
 
 		private void mitemStartRecording_Click(object sender, System.EventArgs e)
