@@ -27,6 +27,7 @@ namespace TBSDKLib
     {
         private FtpClient _client;
         private Task _queue = Task.FromResult(0);
+        private readonly object _queueLock = new object();
         private readonly ConcurrentDictionary<int, string> _errors = new ConcurrentDictionary<int, string>();
         private string _remoteDir = string.Empty;
         private string _localDir = Environment.CurrentDirectory;
@@ -188,7 +189,7 @@ namespace TBSDKLib
                 return Attempt(work);
             }
             SynchronizationContext context = SynchronizationContext.Current;
-            lock (_errors)
+            lock (_queueLock)
             {
                 _queue = _queue.ContinueWith(delegate
                 {
