@@ -83,7 +83,7 @@ namespace FTPW.Tests
         }
 
         [Fact]
-        public void SavedConfigurationConnectsListsAndDownloads()
+        public void SavedConfigurationConnectsListsDownloadsAndCancelEnds()
         {
             string local = _server.NewFolder();
             using (MainForm main = new MainForm())
@@ -102,7 +102,8 @@ namespace FTPW.Tests
 
                 Find<Button>(session, "btnDisconnect").PerformClick();
                 Pump(() => config.Visible);
-                main.Close();
+                Find<Button>(config, "btnCancel").PerformClick();
+                Assert.True(main.IsDisposed);
             }
         }
 
