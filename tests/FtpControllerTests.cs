@@ -18,7 +18,7 @@ namespace FTPW.Tests
 
         /// <summary>
         /// Writes a connection file under the Xpaths that Form1.saveConfig writes, and loads a
-        /// controller from it whose events are recorded.
+        /// controller from it whose events are recorded, or with no subscribers where events is null.
         /// </summary>
         private FtpController Load(bool blocking, string password, Events events)
         {
@@ -33,6 +33,10 @@ namespace FTPW.Tests
 
             FtpController controller = new FtpController();
             controller.LoadController(file);
+            if (events == null)
+            {
+                return controller;
+            }
             controller.OnConnected += delegate { events.Add("connected"); };
             controller.OnListDone += delegate { events.Add("listed"); };
             controller.OnDirChanged += delegate { events.Add("dirchanged"); };
@@ -88,6 +92,23 @@ namespace FTPW.Tests
 
             controller.Disconnect();
             Assert.Equal(new[] { "disconnected" }, events.Take());
+        }
+
+        [Fact]
+        public void BlockingConnectAndCdUpListWithoutTheirOwnSubscribers()
+        {
+            Events events = new Events();
+            FtpController controller = Load(true, "secret", null);
+            controller.OnListDone += delegate { events.Add("listed"); };
+
+            controller.Connect();
+            Assert.Equal(new[] { "listed" }, events.Take());
+            controller.ChangeDir("sub");
+            Assert.Equal(new[] { "listed" }, events.Take());
+            controller.CdUp();
+            Assert.Equal(new[] { "listed" }, events.Take());
+            Assert.Equal(new[] { "hello.txt", "sub/" }, Names(controller.Items));
+            controller.Disconnect();
         }
 
         [Fact]

@@ -259,8 +259,8 @@ namespace FTPW
         /// <summary>
         /// Reads server, port, user, password and blocking mode from the config file and applies
         /// them to the FTP component. If LoadConfig fails, the component keeps whatever settings it
-        /// had. short.Parse and bool.Parse throw on missing or malformed values, so a port outside
-        /// -32768..32767 or a mode other than "true"/"false" stops the load partway.
+        /// had. int.Parse and bool.Parse throw on missing or malformed values, so a port that is not
+        /// a number or a mode other than "true"/"false" stops the load partway.
         /// </summary>
         public void LoadController(string configFile)
         {
@@ -269,7 +269,7 @@ namespace FTPW
             if (_configcon.LoadConfig(configFile))
             {
                 _tbFTP.Hostname = _configcon.GetConfigValue(Xpaths.Server);
-                _tbFTP.Port = short.Parse(_configcon.GetConfigValue(Xpaths.Port));
+                _tbFTP.Port = int.Parse(_configcon.GetConfigValue(Xpaths.Port));
                 _tbFTP.User = _configcon.GetConfigValue(Xpaths.UserID);
                 _tbFTP.Password = _configcon.GetConfigValue(Xpaths.Password);
                 _tbFTP.IsBlocking = bool.Parse(_configcon.GetConfigValue(Xpaths.IsBlocking));
@@ -283,19 +283,20 @@ namespace FTPW
         }
 
         /// <summary>
-        /// In blocking mode a successful connect raises OnConnected and then lists the server root.
-        /// In non-blocking mode the result is ignored here, and OnConnectedHandler reports the
-        /// outcome later.
+        /// In blocking mode a successful connect raises OnConnected and then lists the server root;
+        /// a failed connect or listing raises OnError. In non-blocking mode the result is ignored
+        /// here, and OnConnectedHandler reports the outcome later.
         /// </summary>
         public void Connect()
         {
             int result = _tbFTP.Connect();
-            // The whole success branch requires an OnConnected subscriber. Without one, no listing
-            // is made after connecting and OnListDone is never raised.
-            if (_tbFTP.IsBlocking && result == 0 && OnConnected != null)
+            if (_tbFTP.IsBlocking && result == 0)
             {
                 //call OnConnectedHandler
-                OnConnected(string.Empty);
+                if (OnConnected != null)
+                {
+                    OnConnected(string.Empty);
+                }
 
                 //List the root of server
                 result = _tbFTP.List();
@@ -306,15 +307,14 @@ namespace FTPW
                     return;
                 }
             }
-            else if (_tbFTP.IsBlocking && result != 0 && OnError != null)
+            if (_tbFTP.IsBlocking && result != 0 && OnError != null)
             {
                 OnError(_tbFTP.GetErrorString(result));
             }
 
         }
         /// <summary>
-        /// Only blocking mode reports here, and only on success. A failed blocking disconnect
-        /// raises no event.
+        /// Only blocking mode reports here: OnDisconnected on success, OnError on failure.
         /// </summary>
         public void Disconnect()
         {
@@ -331,13 +331,17 @@ namespace FTPW
                         OnDisconnected(string.Empty);
                     }
                 }
+                else if (this.OnError != null)
+                {
+                    this.OnError(_tbFTP.GetErrorString(result));
+                }
             }
 
 
         }
         /// <summary>
         /// In blocking mode a successful change raises OnDirChanged, then lists the new folder. A
-        /// failed change reports OnError and skips the listing.
+        /// failed change reports OnError and skips the listing; a failed listing reports OnError.
         /// </summary>
         public void ChangeDir(string path)
         {
@@ -353,7 +357,6 @@ namespace FTPW
                         OnDirChanged(string.Empty);
                     }
                     result = _tbFTP.List();
-                    // A failed List here is silent: no OnListDone and no OnError.
                     if (result == 0)
                     {
                         //call OnListDone event
@@ -362,6 +365,10 @@ namespace FTPW
                             OnListDone(string.Empty);
                         }
                         return;
+                    }
+                    if (this.OnError != null)
+                    {
+                        this.OnError(_tbFTP.GetErrorString(result));
                     }
                 }
                 else
@@ -408,8 +415,8 @@ namespace FTPW
 
         }
         /// <summary>
-        /// Moves one folder up, except at the root "/", where it returns without calling Cdup. Any
-        /// exception from the component is swallowed, so the caller gets no signal of failure.
+        /// Moves one folder up, except at the root "/", where it returns without calling Cdup. An
+        /// exception from the component is reported through OnError with its message.
         /// </summary>
         public void CdUp()
         {
@@ -429,22 +436,22 @@ namespace FTPW
                         if (this.OnDirChanged != null)
                         {
                             OnDirChanged(string.Empty);
-                            result = _tbFTP.List();
-                            if (result == 0)
+                        }
+                        result = _tbFTP.List();
+                        if (result == 0)
+                        {
+                            if (this.OnListDone != null)
                             {
-                                if (this.OnListDone != null)
-                                {
-                                    OnListDone(string.Empty);
-                                }
+                                OnListDone(string.Empty);
                             }
-                            else
+                        }
+                        else
+                        {
+                            if (this.OnError != null)
                             {
-                                if (this.OnError != null)
-                                {
-                                    this.OnError(_tbFTP.GetErrorString(result));
-                                }
+                                this.OnError(_tbFTP.GetErrorString(result));
+                            }
 
-                            }
                         }
                     }
                     else
@@ -457,7 +464,13 @@ namespace FTPW
                     }
                 }
             }
-            catch { }
+            catch (System.Exception e)
+            {
+                if (this.OnError != null)
+                {
+                    this.OnError(e.Message);
+                }
+            }
 
         } 
     }
