@@ -108,6 +108,32 @@ namespace FTPW.Tests
         }
 
         [Fact]
+        public void SavedSftpConfigurationFillsItsKeysAgain()
+        {
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Pump(() => main.MdiChildren.Length == 1);
+                Form1 config = (Form1)main.MdiChildren[0];
+                Find<CheckBox>(config, "chkSSL").Checked = true;
+                Find<ComboBox>(config, "comboSecurityOptions").SelectedValue = "connSFTP";
+                Find<CheckBox>(config, "chckUseSSLCert").Checked = true;
+                Find<TextBox>(config, "txtSSLCert").Text = "id.pub";
+                ComboBox list = Find<ComboBox>(config, "cmbConfigList");
+                list.Text = "sftp";
+                Find<Button>(config, "btnSaveConfig").PerformClick();
+
+                Find<CheckBox>(config, "chckUseSSLCert").Checked = false;
+                Find<TextBox>(config, "txtSSLCert").Text = string.Empty;
+                list.SelectedIndex = -1;
+                list.SelectedIndex = 0;
+                Assert.True(Find<CheckBox>(config, "chckUseSSLCert").Checked);
+                Assert.Equal("id.pub", Find<TextBox>(config, "txtSSLCert").Text);
+                main.Close();
+            }
+        }
+
+        [Fact]
         public void RecordingSavesTheSessionsConfigurationAndActions()
         {
             string local = _server.NewFolder();

@@ -67,6 +67,8 @@ namespace FTPW.Tests
             Assert.True(loaded.SelectConfig("first"));
             Assert.Equal("one", loaded.GetPropertyValue("Server", "value"));
             Assert.Equal(string.Empty, loaded.GetPropertyValue("Port", "value"));
+            Assert.True(loaded.Load(file));
+            Assert.False(loaded.SetProperty("Server", "three", ""));
             Assert.False(loaded.SelectConfig("none"));
             Assert.False(loaded.SetProperty("Server", "three", ""));
         }

@@ -54,10 +54,15 @@ namespace FTPW
             return "concat('" + value.Replace("'", "',\"'\",'") + "')" ;
         }
 
+        /// <summary>
+        /// Loading replaces the document, so the Common and selected Configurations nodes of the
+        /// previous one are dropped; a config must be selected again.
+        /// </summary>
         public bool Load(string DocumentPath)
         {
             try
             {
+                _CommonNode = _CurrentConfigNode = null ;
                 _xmlDoc.Load(DocumentPath) ;
                 return true ;
             }
@@ -68,13 +73,15 @@ namespace FTPW
         }
 
         /// <summary>
-        /// Loads Config.xml from the current working directory and then makes sure a Common node
-        /// exists. It must run before the common-property methods, which use _CommonNode.
+        /// Loads Config.xml from the current working directory, dropping the previous selection, and
+        /// then makes sure a Common node exists. It must run before the common-property methods,
+        /// which use _CommonNode.
         /// </summary>
         public bool Load()
         {
             try
             {
+                _CommonNode = _CurrentConfigNode = null ;
                 _xmlDoc.Load(Environment.CurrentDirectory + "\\Config.xml");
                 // Sets _CommonNode whether Common already existed or was just created. A missing
                 // root element throws here, and Load then returns false.
@@ -316,10 +323,11 @@ namespace FTPW
                     XmlNode _Config = _xmlDoc.CreateElement("Configurations");
                     _ConfigNode.AppendChild(_Config);
 
-                    _CurrentConfigNode = _Config;
-
-                    // Throws, and so returns false, when the document has no root element yet.
+                    // Throws, and so returns false with the selection unchanged, when the document
+                    // has no root element yet.
                     _xmlDoc.DocumentElement.AppendChild(_ConfigNode);
+
+                    _CurrentConfigNode = _Config;
                     return true;
                 }
                 return false;

@@ -1585,6 +1585,7 @@ namespace FTPW
 					
 					break;
 				case "connSFTP":
+					cfgMgr.SetConfigValue(Xpaths.IsUseSshPubkey, chckUseSSLCert.Checked.ToString());
 					if(chckUseSSLCert.Checked)
 					{
 						cfgMgr.SetConfigValue(Xpaths.SshPubKey, txtSSLCert.Text);
@@ -1785,6 +1786,7 @@ namespace FTPW
 					config.SetProperty("IsUseCCC", chckUseCCC.Checked.ToString(), "");
 					break;
 				case "connSFTP":
+					config.SetProperty("IsUseSSLClientCert", chckUseSSLCert.Checked.ToString(), "");
 					if(chckUseSSLCert.Checked)
 					{
 						config.SetProperty("SshPublicKey", txtSSLCert.Text, "");
@@ -2113,7 +2115,7 @@ namespace FTPW
 				
 				try
 				{
-					obj.Port = (int)(short.Parse(txtServerPort.Text.Trim()));
+					obj.Port = int.Parse(txtServerPort.Text.Trim());
 				}
 				catch{}
 				string serverType =cmbServerType.Text.Trim();
@@ -2179,8 +2181,8 @@ namespace FTPW
 					{
 						try
 						{
-							obj.PortRangeFrom = (int)(short.Parse(txtPortRangeFrom.Text));
-							obj.PortRangeTo = (int)(short.Parse(txtPortRangeTo.Text));
+							obj.PortRangeFrom = int.Parse(txtPortRangeFrom.Text);
+							obj.PortRangeTo = int.Parse(txtPortRangeTo.Text);
 						}
 						catch{}
 					
@@ -2282,7 +2284,7 @@ namespace FTPW
 					try{
 						if(txtProxyPort.Text.Trim() != string.Empty)
 						{
-							obj.ProxyPort = (int)(short.Parse(txtProxyPort.Text.Trim()));
+							obj.ProxyPort = int.Parse(txtProxyPort.Text.Trim());
 						}
 					}
 					catch{}

@@ -132,6 +132,9 @@ namespace FTPW
 			if (xmlDoc.DocumentElement.SelectSingleNode(Xpath) == null)
 			{
 				// 路徑不存在
+				// A loaded document whose root is not Configuration has nowhere to build the path.
+				if (nd == null)
+					return false;
 				int j = 0;
 
 				//構建不存在的路徑
