@@ -11,7 +11,7 @@ using Xunit;
 namespace FTPW.Tests
 {
     /// <summary>
-    /// A pyftpdlib server on 127.0.0.1 and a free port below 32768, serving a temporary folder seeded with
+    /// A pyftpdlib server on 127.0.0.1 and a free port, serving a temporary folder seeded with
     /// hello.txt and sub/inner.txt, for user "tester" with password "secret".
     /// </summary>
     public class FtpServer : IDisposable
@@ -29,7 +29,6 @@ namespace FTPW.Tests
             File.WriteAllText(Path.Combine(Root, "hello.txt"), "hello from the server\n");
             File.WriteAllText(Path.Combine(Root, "sub", "inner.txt"), "inner\n");
 
-            // FTPW reads the port with short.Parse, so it must stay below 32768.
             Random random = new Random();
             while (true)
             {
