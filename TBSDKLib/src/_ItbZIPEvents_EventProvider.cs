@@ -8,11 +8,9 @@ internal sealed partial class _ItbZIPEvents_EventProvider : _ItbZIPEvents_Event,
 {
     private void Init()
     {
-        IConnectionPoint pIConnectionPoint = null;
         // Identifies the event interface whose connection point is requested from the container.
-        Guid position = new Guid(new byte[] { 0x80, 0x59, 0x63, 0xc3, 40, 0xa2, 0x23, 0x43, 0x9a, 0xd6, 8, 0x63, 0x40, 0x2b, 0x8b, 0x91 });
-        this.m_ConnectionPointContainer.FindConnectionPoint(ref position, out pIConnectionPoint);
-        this.m_ConnectionPoint = (IConnectionPoint) pIConnectionPoint;
+        Guid eventInterfaceId = new Guid(new byte[] { 0x80, 0x59, 0x63, 0xc3, 40, 0xa2, 0x23, 0x43, 0x9a, 0xd6, 8, 0x63, 0x40, 0x2b, 0x8b, 0x91 });
+        this.m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out this.m_ConnectionPoint);
         this.m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
