@@ -103,7 +103,7 @@ namespace FTPW
         {
             try
             {
-                _CurrentConfigNode = (XmlNode)_xmlDoc.DocumentElement.SelectSingleNode("/TestCases/TestCase[@name=" + XPathLiteral(ConfigName) + "]/Configurations");
+                _CurrentConfigNode = _xmlDoc.DocumentElement.SelectSingleNode("/TestCases/TestCase[@name=" + XPathLiteral(ConfigName) + "]/Configurations");
                 if (_CurrentConfigNode != null)
                 {
                     return true;

@@ -2351,7 +2351,7 @@ namespace FTPW
 				try{
 					if(cmbTimeZoneDiff.Text.Trim() != string.Empty)
 					{
-						obj.TimezoneDiff = (float)(short.Parse(cmbTimeZoneDiff.Text));
+						obj.TimezoneDiff = short.Parse(cmbTimeZoneDiff.Text);
 					}
 				}
 				catch{}
