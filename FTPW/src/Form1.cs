@@ -1643,12 +1643,10 @@ namespace FTPW
 			chckAntiIdle.Checked =!isIdle.Equals("") && bool.Parse(isIdle);
 			
 			string isBlocking = cfgMgr.GetConfigValue(Xpaths.IsBlocking);
-			bool blocking = isBlocking.Equals("") || bool.Parse(isBlocking);
-			chckBlocking.Checked = blocking;
+			chckBlocking.Checked = isBlocking.Equals("") || bool.Parse(isBlocking);
 
 			string isPasv = cfgMgr.GetConfigValue(Xpaths.IsUsePasv);
-			bool passive = isPasv.Equals("") || bool.Parse(isPasv);
-			chckPasv.Checked = passive;
+			chckPasv.Checked = isPasv.Equals("") || bool.Parse(isPasv);
 			
 			string useProxy = cfgMgr.GetConfigValue(Xpaths.IsUseProxy);
 			chckUseProxy.Checked = !useProxy.Equals("") && bool.Parse(useProxy);
@@ -1933,20 +1931,17 @@ namespace FTPW
 			string isAdvanced = config.GetPropertyValue("UseAdvancedSettings", "value");
 			chckAdvancedSetting.Checked = !isAdvanced.Equals("") && bool.Parse(isAdvanced);
 			
-			string fPort = config.GetPropertyValue("FromPort", "value");
 			txtPortRangeFrom.Text = config.GetPropertyValue("FromPort", "value");
 			txtPortRangeTo.Text = config.GetPropertyValue("ToPort", "value");
 			string isBlocking = config.GetPropertyValue("IsBlocking", "value");
-			bool blocking = isBlocking.Equals("") || bool.Parse(isBlocking);
-			chckBlocking.Checked = blocking;
+			chckBlocking.Checked = isBlocking.Equals("") || bool.Parse(isBlocking);
 
 			string isInclude = config.GetPropertyValue("IsPortRangInclude", "value");
 			chckPortRangeIncluded.Checked = isInclude.Equals("") || bool.Parse(isInclude);
 			string isIdle = config.GetPropertyValue("IsAntiIdle", "value");
 			chckAntiIdle.Checked = !isIdle.Equals("") && bool.Parse(isIdle);
 			string isPasv = config.GetPropertyValue("IsUsePasv", "value");
-			bool passive = isPasv.Equals("") || bool.Parse(isPasv);
-			chckPasv.Checked = passive;
+			chckPasv.Checked = isPasv.Equals("") || bool.Parse(isPasv);
 			if(chckAdvancedSetting.Checked)
 			{
 				groupBox1.Enabled = groupBox2.Enabled = 

@@ -120,13 +120,12 @@ namespace FTPW
 		/// </summary>
 		public bool SetConfigValue(string Xpath,string value)
 		{
-			string path = Xpath;
 			string[] vals;
 			XmlNode nd;
 
 			// For "/Configuration/Connection/Port" the split gives "", "Configuration",
 			// "Connection", "Port", so index 0 is always empty and index 1 is the root name.
-			vals = path.Split('/');
+			vals = Xpath.Split('/');
 			nd = xmlDoc.DocumentElement.SelectSingleNode("/Configuration");
 
 			if (xmlDoc.DocumentElement.SelectSingleNode(Xpath) == null)
